@@ -298,9 +298,16 @@ namespace LINQ2XML_pro
             
             var codecampCurrent = arrTest.Where(camp => camp.EndsWith(DateTime.Now.Year.ToString()));
             // here with single 
-            var codecampCurrent2 = arrTest.Where(c => c.EndsWith(DateTime.Now.Year.ToString())).Single();
-            var codecampCurrent3 = arrTest.Single(c => c.EndsWith(DateTime.Now.Year.ToString()));
-            var codecampCurrent4 = arrTest.Select(c => c).Where(c => c.EndsWith(DateTime.Now.Year.ToString())).Single();
+            try
+            {
+                var codecampCurrent2 = arrTest.Where(c => c.EndsWith(DateTime.Now.Year.ToString())).Single();
+                var codecampCurrent3 = arrTest.Single(c => c.EndsWith(DateTime.Now.Year.ToString()));
+                var codecampCurrent4 = arrTest.Select(c => c).Where(c => c.EndsWith(DateTime.Now.Year.ToString())).Single();
+            }
+            catch (InvalidOperationException ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
             // in 2010 all 4 will be CodeCamp2010 return as single not LIST since have select 
             // but if no camp ends with the current year, Single throws an exception 
             // to deal will false result use exteption handling 
