@@ -16,7 +16,7 @@ namespace LINQ2XML_pro.Tests
             Assert.Throws<FormatException>(() => "forty-two".ToInt());
             Assert.Equal("$1,234.50", 1234.5.DoubleToDollars());
             Assert.Equal("$42.00", 42.IntToDollars());
-            Assert.Equal("$2.25", 2.25f.RalleNex());
+            Assert.Equal("$2.25", 2.25f.FloatToDollars());
         }
     }
 }

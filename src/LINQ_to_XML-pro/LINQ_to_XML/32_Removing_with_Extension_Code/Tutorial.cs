@@ -29,7 +29,7 @@ namespace LINQ2XML_pro
         {
             return String.Format("{0:c}", number);
         }
-        public static string RalleNex(this float number)
+        public static string FloatToDollars(this float number)
         {
             return String.Format("{0:c}", number);
         }
