@@ -112,9 +112,9 @@ namespace LINQ2XML_pro
 
             //------------------------Creating Our second dom false method 
 
-            XElement oBookparticipants = new XElement("Author", "Velvalor");
+            XElement oAuthor = new XElement("Author", "Velvalor");
 
-            Console.WriteLine(oBookparticipants.Value);
+            Console.WriteLine(oAuthor.Value);
             //------------------------Creating Our second dom false method
 
 
